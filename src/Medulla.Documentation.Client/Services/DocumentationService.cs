@@ -85,15 +85,8 @@ public class DocumentationService
     /// </summary>
     public string GetGithubEditLink()
     {
-        string file = "site.json";
-        foreach (DocumentationPage page in this.Site.Categories.SelectMany(category => category.Pages))
-        {
-            if (this.IsPageActive(page))
-            {
-                file = $"{page.Category.Name}/{page.Name}.md";
-            }
-        }
-
+        DocumentationPage page = this.Site.Categories.SelectMany(category => category.Pages).FirstOrDefault(this.IsPageActive);
+        string file = page is null ? "site.json" : $"{page.Category.Name}/{page.Name}.md";
         return $"{this.Site.Github}/edit/main/{this.Site.DocumentationPath}/{file}";
     }
 
