@@ -224,7 +224,7 @@ public class MainLayout : LayoutComponentBase
         // Uses OnSubmit rather than OnValidSubmit, so no validation runs and every submit
         // navigates, even with an empty query.
         builder.AddAttribute(96, "OnSubmit", EventCallback.Factory.Create<EditContext>(this, this.Search));
-        builder.AddAttribute(97, "Model", (object)this.search);
+        builder.AddAttribute(97, "Model", this.search);
         builder.AddAttribute(98, "ChildContent", (RenderFragment<EditContext>)(context => formBuilder =>
         {
             formBuilder.OpenElement(99, "span");
@@ -300,7 +300,7 @@ public class MainLayout : LayoutComponentBase
         builder.AddAttribute(147, Scope);
         builder.OpenComponent<EditForm>(148);
         builder.AddAttribute(149, "OnSubmit", EventCallback.Factory.Create<EditContext>(this, this.Search));
-        builder.AddAttribute(150, "Model", (object)this.search);
+        builder.AddAttribute(150, "Model", this.search);
         builder.AddAttribute(151, "ChildContent", (RenderFragment<EditContext>)(context => formBuilder =>
         {
             formBuilder.OpenComponent<InputText>(152);
